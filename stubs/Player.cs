@@ -92,7 +92,6 @@ public static class Player
         Application.levelToLoad = -1;
         objects.Clear();
         started.Clear();
-        GUI.drawn.Clear();
         if (level == 0)
         {
             // The main menu, which is not in this project: an empty scene.
