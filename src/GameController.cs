@@ -38,8 +38,13 @@ public class GameController : MonoBehaviour
 
     void Update()
     {
-        if (Input.GetKeyDown(KeyCode.Escape)) {
+        if (Input.GetKeyDown(KeyCode.Escape) && isPause) {
             isPause = false; 
+            Time.timeScale = 1;
+            GetComponent<AudioSource>().enabled = true;
+            TruckAudio.SetActive(true);
+            Truckcanvas.SetActive(true);
+            CarCanvas.SetActive(true);
         }
            
      
@@ -77,6 +82,7 @@ public class GameController : MonoBehaviour
                 GetComponent<AudioSource>().enabled = true;
                 TruckAudio.SetActive(true);
                 Truckcanvas.SetActive(true);
+                CarCanvas.SetActive(true);
             }
             if (GUI.Button(new Rect((Screen.width * 0.39f), (Screen.height * 0.58f), (Screen.width * 0.25f), (Screen.height * 0.14f)), string.Empty, guiSkin.customStyles[3]))
             {

@@ -33,9 +33,13 @@ public class GameController1 : MonoBehaviour
 
     void Update()
     {
-        if (Input.GetKeyDown(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape) && isPause)
         {
             isPause = false;
+            Time.timeScale = 1;
+            GetComponent<AudioSource>().enabled = true;
+            TruckAudio.SetActive(true);
+            Truckcanvas.SetActive(true);
         }
 
 

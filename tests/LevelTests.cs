@@ -40,7 +40,7 @@ public class LevelTests
         Pause(level);
         Player.Command("click 960 480");
         Assert.Equal(1, Time.timeScale);
-        Assert.Equal(level == 1 ? "CarCanvas" : "", Player.Off());
+        Assert.Equal("", Player.Off());
         Assert.Equal(new[] { "pause" }, GUI.drawn);
     }
 
@@ -69,7 +69,14 @@ public class LevelTests
     {
         Pause(level);
         Player.Command("key Escape");
+        Assert.Equal(1, Time.timeScale);
+        Assert.Equal("", Player.Off());
         Assert.Equal(new[] { "pause" }, GUI.drawn);
+        // Unpaused, as at game over, Escape leaves all as it is.
+        GameOver(level, "Truck");
+        string over = Player.Off();
+        Player.Command("key Escape");
+        Assert.Equal(over, Player.Off());
     }
 
     [Theory, InlineData(1, "Car15"), InlineData(2, "Truck")]
